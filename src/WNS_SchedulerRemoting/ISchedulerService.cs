@@ -1,0 +1,13 @@
+/*
+ * Lets a client list configured actions and send one changed action back.
+ */
+using System.Xml.Serialization;
+
+namespace BelneVel.WNS_SchedulerRemoting
+{
+	public interface ISchedulerService
+	{
+		SchedulerActionConfigurationData[] GetActions();
+		void ChangeAction( SchedulerActionConfigurationData actionData );
+	}
+}
