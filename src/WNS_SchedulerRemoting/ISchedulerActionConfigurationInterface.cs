@@ -2,8 +2,6 @@ using System.Windows.Forms;
 
 namespace BelneVel.WNS_SchedulerRemoting
 {
-	using BelneVel.WNS_SchedulerRemoting;
-
 	/// <summary>
 	/// This interface must be implemented by all infrastructure actions in order to
 	/// provide a UI to the users for executing/modifying/testing and configuring infrastructure

@@ -1,8 +1,6 @@
 /*
  * Lets a client list configured actions and send one changed action back.
  */
-using System.Xml.Serialization;
-
 namespace BelneVel.WNS_SchedulerRemoting
 {
 	public interface ISchedulerService

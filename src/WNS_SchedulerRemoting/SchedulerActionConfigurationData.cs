@@ -9,7 +9,6 @@
  */
 using System;
 using System.Xml.Serialization;
-using BelneVel.WNS_SchedulerRemoting;
 
 namespace BelneVel.WNS_SchedulerRemoting
 {
