@@ -8,15 +8,13 @@ using System;
 
 namespace BelneVel.WNS_SchedulerActionAttributes
 {
-    #region class schedulerActionTypes
-    /// <summary>
-    /// Only classes may carry this attribute, and since AllowMultiple stays at its default of
-    /// false, a class can carry it once.
-    /// </summary>
-    [System.AttributeUsage( AttributeTargets.Class )]
+    #region class SchedulerActionAttribute
     /// <summary>
     /// Attribute for defining a class as a scheduler action.
     /// </summary>
+    // Only classes may carry this attribute, and since AllowMultiple stays at its default of
+    // false, a class can carry it once.
+    [System.AttributeUsage( AttributeTargets.Class )]
     public sealed class SchedulerActionAttribute : System.Attribute
     {
         /// <summary>
@@ -60,20 +58,20 @@ namespace BelneVel.WNS_SchedulerActionAttributes
     }
     #endregion
     
-    #region class schedulerActionMethodAttributeType
-    [System.AttributeUsage( AttributeTargets.Method )]
+    #region method attributes
     /// <summary>
     /// Attribute for identifying the main scheduler action method.
     /// </summary>
+    [System.AttributeUsage( AttributeTargets.Method )]
     public sealed class SchedulerActionMethodAttribute : System.Attribute
     {
     }
 
-    [System.AttributeUsage( AttributeTargets.Method )]
     /// <summary>
     /// Attribute for identifying the method that holds the configuration
     /// details of the infrastructure action.
     /// </summary>
+    [System.AttributeUsage( AttributeTargets.Method )]
     public sealed class SchedulerActionConfigurationMethodAttribute : System.Attribute
     {
     }
