@@ -33,24 +33,24 @@ namespace BelneVel.WNS_SchedulerRemoting
 		bool IsDirty();
 
 		/// <summary>
-		/// A check that is used by the infrastructure to determine if the "<<Previous"
+		/// A check that is used by the infrastructure to determine if the "&lt;&lt;Previous"
 		/// button should be enabled.
 		/// </summary>
-		/// <returns>Returns true if <<Previous button should be enabled.</returns>
+		/// <returns>Returns true if the "&lt;&lt;Previous" button should be enabled.</returns>
 		bool HasPrevious();
 		
 		/// <summary>
-		/// A check that is used by the infrastructure to determine if the "Next>>"
-		/// button should be enabled..
+		/// A check that is used by the infrastructure to determine if the "Next&gt;&gt;"
+		/// button should be enabled.
 		/// </summary>
-		/// <returns>Returns true if Next>>" button should be enabled.</returns>
+		/// <returns>Returns true if the "Next&gt;&gt;" button should be enabled.</returns>
 		bool HasNext();
 		
 		/// <summary>
 		/// This is called by the infrastructure when the user clicks on the accept button.
 		/// </summary>
 		/// <param name="configData">This is the configuration data that is returned back
-		/// to the infrastructure.  It progresses through the ISchedulerActionInterface.ConfiguartionData
+		/// to the infrastructure.  It progresses through the ISchedulerActionInterface.ConfigurationData
 		/// property.</param>
 		/// <returns>Returns true if the action is reconfigured successfully.</returns>
 		bool Accept( ref SchedulerActionConfigurationData configData );

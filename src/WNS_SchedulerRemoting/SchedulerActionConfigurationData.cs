@@ -35,7 +35,7 @@ namespace BelneVel.WNS_SchedulerRemoting
 		public string ActionDescription;
 
 		/// <summary>
-		/// The first time to executet this action.
+		/// The first time to execute this action.
 		/// </summary>
 		public DateTime FirstTimeToExecute;
 		
@@ -131,8 +131,8 @@ namespace BelneVel.WNS_SchedulerRemoting
         }
 
         /// <summary>
-        /// Reference to the action's ISchedulerActionConfiguration
-        /// interface.  Does not need to persist.
+        /// Reference to the action's
+        /// ISchedulerActionConfigurationInterface.  Does not need to persist.
         /// </summary>
         [XmlIgnore]
 		public ISchedulerActionConfigurationInterface ConfigurationInterface;
